@@ -9,7 +9,6 @@ using EsbConfigurationTool.Model;
 using EsbConfigurationTool.Presenter;
 using EsbConfigurationTool.Properties;
 using EsbConfigurationTool.View;
-using ESBConfiguration;
 
 namespace EsbConfigurationTool.Panels
 {

@@ -7,7 +7,6 @@ using EsbConfigurationTool.View;
 using System.Windows.Forms;
 using EsbConfigurationTool.Properties;
 using EsbConfigurationTool.ApplicationEventArgs;
-using EsbConfigurationTool.Controls;
 namespace EsbConfigurationTool.Panels
 {
     /// <summary>

@@ -1,0 +1,12 @@
+using EsbConfigurationTool.View;
+
+namespace EsbConfigurationTool.Presenter
+{
+    public class ItineraryDBPresenter : DatabasePresenter
+    {
+        public ItineraryDBPresenter(IItenararyDatabaseView view)
+            : base(view, "ItineraryDb")
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EsbConfigurationTool
+{
+    public class SiteInfo
+    {
+        public string ID { get; set; }
+    }
+}

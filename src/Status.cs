@@ -1,0 +1,10 @@
+namespace EsbConfigurationTool
+{
+    public enum Status
+    {
+        Enabled,
+        Disabled,
+        Auto,
+        Manually
+    }
+}

@@ -1,0 +1,8 @@
+namespace EsbConfigurationTool.View
+{
+    public enum ConfigurationSourcesEnum
+    {
+        File,
+        SSO
+    }
+}

@@ -1,0 +1,6 @@
+namespace EsbConfigurationTool.View
+{
+    public interface IItenararyDatabaseView : IDatabaseBaseView
+    {
+    }
+}
