@@ -52,6 +52,7 @@ namespace EsbConfigurationTool.Tests
 
             Assert.That(Directory.Exists(this.Application), Is.False);
             Assert.That(((IViewBase)this.Panel).Configured, Is.False);
+            Assert.That(((IConfigurationView)this.Panel).ConfigurationSource, Is.EqualTo(ConfigurationSourcesEnum.File));
             Assert.That(File.ReadAllText(StandIns.EsbConfig), Does.Contain("selectedSource=\"" + Resources.FileConfigurationName + "\""));
         }
 

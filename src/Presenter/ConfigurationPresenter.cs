@@ -121,6 +121,7 @@ namespace EsbConfigurationTool.Presenter
                     new SSOAdmin().DeleteApplication(Helper.GetSsoApplicationName(configuration));
                     Helper.SetSelectedSource(configuration, Resources.FileConfigurationName);
                     Helper.SaveConfiguration(configuration);
+                    this.view.ConfigurationSource = ConfigurationSourcesEnum.File;
                     this.view.StatusMessage = Resources.ConfigurationChangesPersisted;
                 }
             }
