@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.DirectoryServices.AccountManagement;
 using System.Windows.Forms;
 using EsbConfigurationTool.Properties;

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using EsbConfigurationTool.Properties;
 using EsbConfigurationTool.View;
 using Microsoft.Win32;
