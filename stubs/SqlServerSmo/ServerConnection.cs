@@ -1,5 +1,5 @@
-// Stand-in for SQL Server's connection class: this machine has no SQL Server. It only keeps the
-// values the program connects with; Server checks them.
+// Stand-in for SQL Server's connection class: this machine has no SQL Server. It keeps the server
+// and login the program connects with, for Server to check; the password is not checked.
 namespace Microsoft.SqlServer.Management.Common
 {
     public class ServerConnection
@@ -14,7 +14,6 @@ namespace Microsoft.SqlServer.Management.Common
         {
             this.ServerInstance = serverInstance;
             this.Login = userName;
-            this.Password = password;
         }
 
         public string ServerInstance { get; private set; }
@@ -22,7 +21,5 @@ namespace Microsoft.SqlServer.Management.Common
         public bool LoginSecure { get; private set; }
 
         public string Login { get; private set; }
-
-        public string Password { get; private set; }
     }
 }
