@@ -58,14 +58,17 @@ namespace EsbConfigurationTool.Tests
         }
 
         [Test]
-        public void SaveCreatesTheItineraryDatabaseWithItsThreeGroups()
+        public void ApplyCreatesTheItineraryDatabaseWithItsThreeGroupsAndKeepsItsPanelEnabled()
         {
+            this.FillException(Admins, Apps);
+            StandIns.Find<Button>(this.Window, "btnApply").PerformClick();
+            StandIns.Find<CheckBox>(this.Itinerary, "chkEnabled").Checked = true;
             this.Itinerary.Server = "sqlhost";
             this.Itinerary.DatabaseName = "EsbItineraryDb";
             this.Itinerary.BizTalkAdminGroup = Admins;
             this.Itinerary.BizTalkAppGroup = Apps;
             this.Itinerary.BizTalkIsolatedHostGroup = Hosts;
-            this.Itinerary.Save();
+            StandIns.Find<Button>(this.Window, "btnApply").PerformClick();
 
             Assert.That(StandIns.SqlServer("sqlhost"), Is.SupersetOf(new[]
             {
@@ -74,6 +77,8 @@ namespace EsbConfigurationTool.Tests
                 "member\tEsbItineraryDb\tESBUsers\t" + Hosts,
             }));
             Assert.That(this.Itinerary.Configured, Is.True);
+            Assert.That(this.Itinerary.Enabled, Is.True);
+            Assert.That(StandIns.Find<Panel>(this.Itinerary, "pnlControls").Enabled, Is.True);
         }
 
         [Test]

@@ -171,8 +171,8 @@ namespace EsbConfigurationTool.Panels
         private void EnableControls(bool status)
         {
             chkEnabled.Checked = status;
-            chkEnabled.Enabled = !status;
-            pnlControls.Enabled = false;
+            chkEnabled.Enabled = true;
+            pnlControls.Enabled = status;
         }
         #endregion
 

@@ -46,14 +46,11 @@ namespace EsbConfigurationTool.Panels
             /// <param name="status"></param>
             private void EnableControls(bool status)
             {
-                // Setting Checked raises chkEnabled_CheckedChanged, which sets pnlControls.Enabled
-                // from the box. The next lines run after that handler, so their values are the
-                // ones that stay.
+                // Setting Checked raises chkEnabled_CheckedChanged only when the value changes, so
+                // the panel is set here too. The box stays usable, so Enabled reads back as set.
                 chkEnabled.Checked = status;
-                chkEnabled.Enabled = !status;                
-                // Runs after the CheckedChanged handler, so the panel ends up disabled whatever
-                // status is.
-                pnlControls.Enabled = false;
+                chkEnabled.Enabled = true;                
+                pnlControls.Enabled = status;
             }
         #endregion
 
