@@ -143,7 +143,7 @@ namespace EsbConfigurationTool.Panels
                 errorProvider1.SetError(txtBizTalkAppGroupName, Resources.DuplicatedGroupsMessage);
                 isValid = false;
             }
-            else
+            else if (!String.IsNullOrEmpty(txtBizTalkAppGroupName.Text))
             {
                 errorProvider1.SetError(txtBizTalkAppGroupName, null);
             }

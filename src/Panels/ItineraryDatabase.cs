@@ -177,14 +177,14 @@ namespace EsbConfigurationTool.Panels
                 // The last SetError call on a control replaces any earlier message for it. Two
                 // empty group boxes compare equal, so for the isolated host box the duplicate
                 // message replaces the empty-field message. When this check passes, the else
-                // branch clears that box's error entirely.
+                // branch clears that box's error unless the box is empty.
                 if (txtBizTalkIsolatedHostGroup.Text.Equals(txtBizTalkAdminGroup.Text, StringComparison.OrdinalIgnoreCase)
                     || txtBizTalkIsolatedHostGroup.Text.Equals(txtBizTalkAppGroupName.Text, StringComparison.OrdinalIgnoreCase))
                 {
                     errorProvider1.SetError(this.txtBizTalkIsolatedHostGroup, Resources.DuplicatedGroupsMessage);
                     isValid = false;
                 }
-                else
+                else if (!string.IsNullOrEmpty(this.txtBizTalkIsolatedHostGroup.Text))
                 {
                     errorProvider1.SetError(this.txtBizTalkIsolatedHostGroup, null);
                 }
@@ -195,7 +195,7 @@ namespace EsbConfigurationTool.Panels
                     errorProvider1.SetError(this.txtBizTalkAdminGroup, Resources.DuplicatedGroupsMessage);
                     isValid = false;
                 }
-                else
+                else if (!string.IsNullOrEmpty(this.txtBizTalkAdminGroup.Text))
                 {
                     errorProvider1.SetError(this.txtBizTalkAdminGroup, null);
                 }
