@@ -153,16 +153,10 @@ namespace EsbConfigurationTool.Panels
                         return false;
                     }
 
-                    // With valid credentials but no group name, the check still fails, reporting
-                    // that the user is not in the administrators role. The one-argument overload
-                    // therefore never succeeds.
+                    // With valid credentials and no group name there is no membership to check.
                     if (string.IsNullOrEmpty(groupName))
                     {
-                        this.OnValidationFailed(
-                            new ValidationEventArgs(
-                                string.Format(Thread.CurrentThread.CurrentCulture, Resources.UserNotInRole, Resources.AdministratorsRole), this.Name));
-
-                        return false;
+                        return true;
                     }
 
                     // IsUserMemberOf and GetGroup throw ArgumentException for an unknown or
@@ -299,10 +293,10 @@ namespace EsbConfigurationTool.Panels
 
         private static bool IsLocalGroup(string group)
         {
-            // A name with no backslash, or one starting with the machine name, counts as local.
-            // "MYPC\Admins" is local on machine MYPC; "CORP\Admins" is not.
+            // A name with no backslash, or one whose domain is the machine name, counts as local.
+            // "MYPC\Admins" is local on machine MYPC; "CORP\Admins" and "MYPCDOM\Admins" are not.
             return group.IndexOf("\\", StringComparison.OrdinalIgnoreCase) == -1 ||
-                   group.StartsWith(Environment.MachineName, StringComparison.OrdinalIgnoreCase);
+                   group.StartsWith(Environment.MachineName + "\\", StringComparison.OrdinalIgnoreCase);
         }
 
         private static GroupPrincipal GetGroup(PrincipalContext context, string groupName)
