@@ -37,12 +37,12 @@ namespace EsbConfigurationTool.Tests
             TextBox adminGroup = StandIns.Find<TextBox>(panel, "txtAdminGroupName");
             Assert.That(StandIns.Find<TextBox>(panel, "txtConfigurationFile").Enabled, Is.False);
 
-            Pick(StandIns.Find<Button>(panel, "btnIsolatedGroup"), "root", "btnOK");
+            Pick(StandIns.Find<Button>(panel, "btnAdminGroup"), "root", "btnOK");
 
             Assert.That(adminGroup.Text, Is.EqualTo(Path.Combine(System.Environment.MachineName, "root")));
             Assert.That(StandIns.Find<TextBox>(panel, "txtConfigurationFile").Enabled, Is.True);
 
-            Pick(StandIns.Find<Button>(panel, "btnIsolatedGroup"), "daemon", "btnCancel");
+            Pick(StandIns.Find<Button>(panel, "btnAdminGroup"), "daemon", "btnCancel");
 
             Assert.That(adminGroup.Text, Is.EqualTo(Path.Combine(System.Environment.MachineName, "root")));
         }

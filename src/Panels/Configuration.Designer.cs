@@ -35,7 +35,7 @@ namespace EsbConfigurationTool.Panels
             this.radBtnSso = new System.Windows.Forms.RadioButton();
             this.grpBoxSSO = new System.Windows.Forms.GroupBox();
             this.btnAppGroup = new System.Windows.Forms.Button();
-            this.btnIsolatedGroup = new System.Windows.Forms.Button();
+            this.btnAdminGroup = new System.Windows.Forms.Button();
             this.label8 = new System.Windows.Forms.Label();
             this.txtUserGroupName = new System.Windows.Forms.TextBox();
             this.label9 = new System.Windows.Forms.Label();
@@ -77,7 +77,7 @@ namespace EsbConfigurationTool.Panels
             // grpBoxSSO
             // 
             this.grpBoxSSO.Controls.Add(this.btnAppGroup);
-            this.grpBoxSSO.Controls.Add(this.btnIsolatedGroup);
+            this.grpBoxSSO.Controls.Add(this.btnAdminGroup);
             this.grpBoxSSO.Controls.Add(this.label8);
             this.grpBoxSSO.Controls.Add(this.txtUserGroupName);
             this.grpBoxSSO.Controls.Add(this.label9);
@@ -102,12 +102,12 @@ namespace EsbConfigurationTool.Panels
             this.btnAppGroup.UseVisualStyleBackColor = true;
             this.btnAppGroup.Click += new System.EventHandler(this.OnBtnUserGroupClick);
             // 
-            // btnIsolatedGroup
+            // btnAdminGroup
             // 
-            resources.ApplyResources(this.btnIsolatedGroup, "btnIsolatedGroup");
-            this.btnIsolatedGroup.Name = "btnIsolatedGroup";
-            this.btnIsolatedGroup.UseVisualStyleBackColor = true;
-            this.btnIsolatedGroup.Click += new System.EventHandler(this.OnBtnAdminGroupClick);
+            resources.ApplyResources(this.btnAdminGroup, "btnAdminGroup");
+            this.btnAdminGroup.Name = "btnAdminGroup";
+            this.btnAdminGroup.UseVisualStyleBackColor = true;
+            this.btnAdminGroup.Click += new System.EventHandler(this.OnBtnAdminGroupClick);
             // 
             // label8
             // 
@@ -225,7 +225,7 @@ namespace EsbConfigurationTool.Panels
         private System.Windows.Forms.TextBox txtApplicationName;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Button btnAppGroup;
-        private System.Windows.Forms.Button btnIsolatedGroup;
+        private System.Windows.Forms.Button btnAdminGroup;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.TextBox txtUserGroupName;
         private System.Windows.Forms.Label label9;

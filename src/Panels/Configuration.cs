@@ -257,7 +257,7 @@ namespace EsbConfigurationTool.Panels
             else
             {
                 // Shown for 3000 ms, matching the tooltip's AutoPopDelay set in the designer.
-                this.toolTip.Show(Resources.ConfigurationTooltip, this, this.btnIsolatedGroup.Location, 3000);
+                this.toolTip.Show(Resources.ConfigurationTooltip, this, this.btnAdminGroup.Location, 3000);
             }
         }
 

@@ -46,7 +46,7 @@ namespace EsbConfigurationTool.Panels
         private System.Windows.Forms.TextBox txtPassword;
         private System.Windows.Forms.Label lblUsername;
         private System.Windows.Forms.TextBox txtUsername;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnAppGroup;
         private System.Windows.Forms.Button btnAdminGroup;
         private System.Windows.Forms.CheckBox chkUseExistingDatabase;
 
@@ -291,7 +291,7 @@ namespace EsbConfigurationTool.Panels
             this.txtBizTalkAppGroupName = new System.Windows.Forms.TextBox();
             this.pnlControls = new System.Windows.Forms.Panel();
             this.chkUseExistingDatabase = new System.Windows.Forms.CheckBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnAppGroup = new System.Windows.Forms.Button();
             this.btnAdminGroup = new System.Windows.Forms.Button();
             this.chkSqlAuthentication = new System.Windows.Forms.CheckBox();
             this.gbSqlAuth = new System.Windows.Forms.GroupBox();
@@ -353,7 +353,7 @@ namespace EsbConfigurationTool.Panels
             // pnlControls
             // 
             this.pnlControls.Controls.Add(this.chkUseExistingDatabase);
-            this.pnlControls.Controls.Add(this.button1);
+            this.pnlControls.Controls.Add(this.btnAppGroup);
             this.pnlControls.Controls.Add(this.btnAdminGroup);
             this.pnlControls.Controls.Add(this.chkSqlAuthentication);
             this.pnlControls.Controls.Add(this.gbSqlAuth);
@@ -374,12 +374,12 @@ namespace EsbConfigurationTool.Panels
             this.chkUseExistingDatabase.Name = "chkUseExistingDatabase";
             this.chkUseExistingDatabase.UseVisualStyleBackColor = true;
             // 
-            // button1
+            // btnAppGroup
             // 
-            resources.ApplyResources(this.button1, "button1");
-            this.button1.Name = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.btnAppGroup_Click);
+            resources.ApplyResources(this.btnAppGroup, "btnAppGroup");
+            this.btnAppGroup.Name = "btnAppGroup";
+            this.btnAppGroup.UseVisualStyleBackColor = true;
+            this.btnAppGroup.Click += new System.EventHandler(this.btnAppGroup_Click);
             // 
             // btnAdminGroup
             // 
