@@ -256,8 +256,8 @@ namespace EsbConfigurationTool.Panels
             }
             else
             {
-                // Shown for 3000 ms, matching the tooltip's AutoPopDelay set in the designer.
-                this.toolTip.Show(Resources.ConfigurationTooltip, this, this.btnAdminGroup.Location, 3000);
+                // Shown for the tooltip's AutoPopDelay set in the designer.
+                this.toolTip.Show(Resources.ConfigurationTooltip, this, this.btnAdminGroup.Location, this.toolTip.AutoPopDelay);
             }
         }
 
