@@ -16,11 +16,17 @@ namespace EsbConfigurationTool
         private const string SourcesSectionName = "enterpriseLibrary.ConfigurationSource";
 
         /// <summary>
+        /// The names of the two databases' connection strings in esb.config.
+        /// </summary>
+        internal const string ExceptionDatabaseConnectionName = "EsbExceptionDb";
+        internal const string ItineraryDatabaseConnectionName = "ItineraryDb";
+
+        /// <summary>
         /// The exception database's name, or null when esb.config or its connection string is absent.
         /// </summary>
         public static string DatabaseName
         {
-            get { return GetInitialCatalog("EsbExceptionDb"); }
+            get { return GetInitialCatalog(ExceptionDatabaseConnectionName); }
         }
 
         /// <summary>
@@ -28,7 +34,7 @@ namespace EsbConfigurationTool
         /// </summary>
         public static string ItineraryDatabaseName
         {
-            get { return GetInitialCatalog("ItineraryDb"); }
+            get { return GetInitialCatalog(ItineraryDatabaseConnectionName); }
         }
 
         private static string ConfigurationFile

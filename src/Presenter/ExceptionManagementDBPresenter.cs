@@ -5,7 +5,7 @@ namespace EsbConfigurationTool.Presenter
     public class ExceptionManagementDBPresenter : DatabasePresenter
     {
         public ExceptionManagementDBPresenter(IDatabaseBaseView view)
-            : base(view, "EsbExceptionDb")
+            : base(view, Helper.ExceptionDatabaseConnectionName)
         {
         }
     }

@@ -5,7 +5,7 @@ namespace EsbConfigurationTool.Presenter
     public class ItineraryDBPresenter : DatabasePresenter
     {
         public ItineraryDBPresenter(IItenararyDatabaseView view)
-            : base(view, "ItineraryDb")
+            : base(view, Helper.ItineraryDatabaseConnectionName)
         {
         }
     }
